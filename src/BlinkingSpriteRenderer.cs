@@ -5,7 +5,7 @@ public class BlinkingSpriteRenderer: MonoBehaviour
 {
     SpriteRenderer spriteRenderer;
     public float BlinkTime;
-    void Start()
+    void Awake()
     {
         spriteRenderer = GetComponent<SpriteRenderer>();
     }
