@@ -48,6 +48,10 @@ public class KoinoboriColliderManager : MonoBehaviour
         }
         else if(DeathPortal>=40)
         {
+            if (ScenaActual > PlayerPrefs.GetInt("HighScore"))
+            {
+                PlayerPrefs.SetInt("HighScore", ScenaActual);
+            }
             if (ScenaActual == 6)
             {
                 SceneManager.LoadScene("WinrarScene");
