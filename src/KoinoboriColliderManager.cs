@@ -42,7 +42,7 @@ public class KoinoboriColliderManager : MonoBehaviour
                 KoiPlayer.SetActive(false);
                 VideoPlayerDeath.SetActive(true);
                 // The second argument delays destruction by TimeToStop seconds.
-                Destroy(VideoPlayerKoi,TimeToStop);
+                Destroy(VideoPlayerDeath,TimeToStop);
                 StartCoroutine(LoadPreviousScene());
             }
         }
